@@ -124,12 +124,12 @@ namespace ConsoleApp1
             Data.adatok.Clear();
             var fs = new FileStream("cb.txt", FileMode.Open, FileAccess.Read);
             var sr = new StreamReader(fs);
-            string[] sor = sr.ReadToEnd().Split('\n');
+            string[] sor = sr.ReadToEnd().TrimEnd('\r', '\n').Split('\n');
             sr.Close();
             fs.Close();
-            // Skips the header line and the last split piece, which assumes the file ends with a
-            // newline; a missing final newline drops the last record.
-            for (int i = 1; i < sor.Length-1; i++)
+            // Skips the header line; the trailing newlines are trimmed above, so a file with or
+            // without a final newline keeps its last record.
+            for (int i = 1; i < sor.Length; i++)
             {
                 var darab = sor[i].Split(';');
                 // Splitting on '\n' leaves '\r' on CRLF lines, so it is trimmed from the last

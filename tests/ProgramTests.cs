@@ -59,5 +59,14 @@ namespace ConsoleApp1.Tests
             Assert.Contains("\tLaci 5x használta a CB-rádiót.", output);
             Assert.Contains("8. feladat: Sofőrök száma: 1 fő", output);
         }
+
+        [Fact]
+        public void LastRecordWithoutNewlineIsKept()
+        {
+            var (output, cb2) = Run("Ora;Perc;AdasDb;Nev\n6;0;2;Laci\n6;3;4;Jani", "Jani");
+            Assert.Contains("3. feladat: Bejegyzések száma: 2", output);
+            Assert.Contains("\tJani 4x használta a CB-rádiót.", output);
+            Assert.EndsWith("363;Jani;4\n", cb2.Replace("\r\n", "\n"));
+        }
     }
 }
