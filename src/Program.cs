@@ -48,8 +48,7 @@ namespace ConsoleApp1
         public static int AtszamolPercre(int ora, int perc)
         {
             // For example, 8:05 gives 8 * 60 + 5 = 485.
-            int beker = ora * 60 + perc;
-            return beker;
+            return ora * 60 + perc;
         }
 
         public static void Feladat7()
