@@ -133,8 +133,7 @@ namespace ConsoleApp1
                 var darab = sor[i].Split(';');
                 // Splitting on '\n' leaves '\r' on CRLF lines, so it is trimmed from the last
                 // field before names are compared.
-                var perc1 = new Uzenet(int.Parse(darab[0]), int.Parse(darab[1]), int.Parse(darab[2]), darab[3].TrimEnd('\r'));
-                Data.adatok.Add(perc1);
+                Data.adatok.Add(new Uzenet(int.Parse(darab[0]), int.Parse(darab[1]), int.Parse(darab[2]), darab[3].TrimEnd('\r')));
             }
             Console.WriteLine($"3. feladat: Bejegyzések száma: {Feladat3()}");
             if (Feladat4())
